@@ -53,9 +53,8 @@ namespace GeekNotes
             }//end else
         }//eom
         /// <summary>
-        /// The key is opened writable just to read it. The result comes from ValueCount, so it is
-        /// true whenever the Run key holds any value at all, not only one named Name. Any
-        /// exception, including a missing key, gives false.
+        /// The key is opened writable just to read it. True when the Run key holds a value named
+        /// Name. Any exception, including a missing key, gives false.
         /// </summary>
         public static bool CurrentKeyValuExists( string Name)
         {
@@ -63,8 +62,7 @@ namespace GeekNotes
             {
                 using( RegistryKey objRegistryKey = Registry.CurrentUser.OpenSubKey( "Software\\Microsoft\\Windows\\CurrentVersion\\Run", true ) )
                 {
-                    objRegistryKey.GetValue( Name );
-                    return objRegistryKey.ValueCount != 0;
+                    return objRegistryKey.GetValue( Name ) != null;
                 }
             }
             catch

@@ -184,7 +184,7 @@ namespace GeekNotes
                 // The working directory is set to the install folder so the launched process
                 // resolves relative paths such as Help, Notes and Tasks against it.
                 System.IO.Directory.SetCurrentDirectory(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location));                
-                System.Diagnostics.Process.Start(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\GeekNotes.exe");
+                System.Diagnostics.Process.Start(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + Path.DirectorySeparatorChar + "GeekNotes.exe");
             }
             catch (Exception Exp)
             {

@@ -1130,11 +1130,9 @@ namespace GeekNotes
 					if(_tNoteFileName == null || _tNoteFileName.Length == 0)
 					{
 						System.DateTime dt = System.DateTime.Now;
-						// The file name joins the date parts with no padding. For example,
-						// 2024-1-12 3:05:09 gives "202411235 9", with no space, so different
-						// moments can produce the same name. Two saves within the same second also
-						// share a name.
-						_tNoteFileName = string.Concat(dt.Year, dt.Month, dt.Day, dt.Hour, dt.Minute, dt.Second);
+						// The file name is the padded date and time and a new GUID, so notes saved
+						// in the same second get names of their own.
+						_tNoteFileName = dt.ToString("yyyyMMddHHmmss") + "_" + System.Guid.NewGuid().ToString("N");
 						bNewNote = true;
 					}
 

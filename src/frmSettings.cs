@@ -719,10 +719,9 @@ namespace GeekNotes
 				
 				LbldefaultBackColorLabel.BackColor = Settings.NoteBackColor;
 				// Settings holds opacity as a fraction and the track bar uses percent (20 to 100).
-				// For example, 0.7 becomes 70, and the cast truncates 0.695 to 69.
-				TrackerBarOpacity.Value = (int)(Settings.Opacity * 100);
-				// Stay-on-top always starts unchecked here, whatever value is stored.
-				ChkstayOnTop.Checked = false;
+				// For example, 0.7 becomes 70, and 0.29 is rounded to 29.
+				TrackerBarOpacity.Value = (int)Math.Round(Settings.Opacity * 100);
+				ChkstayOnTop.Checked = Settings.AlwaysOnTop;
 				ChkEnableWindowsShortcutKeys.Checked = Settings.ShortCutKeysEnabled;
 				ChkWindowsStart.Checked = Settings.RunOnWindowsStart;
 				// The control accepts 30 to 300 seconds in steps of 10.

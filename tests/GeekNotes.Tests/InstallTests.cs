@@ -1,0 +1,46 @@
+using System.Collections;
+using System.Collections.Generic;
+using System.Configuration.Install;
+using System.IO;
+using System.Reflection;
+using Microsoft.Win32;
+using Xunit;
+
+namespace GeekNotes.Tests
+{
+	public class InstallTests
+	{
+		[Fact]
+		public void UninstallRemovesTheRunValueAndTheFoldersBesideTheProgram()
+		{
+			Ui.Run(delegate
+			{
+				string tFolder = Path.GetDirectoryName(typeof(InstallActions).Assembly.Location);
+				using(RegistryKey objKey = Registry.CurrentUser.OpenSubKey(Ui.RunKey, true))
+				{
+					objKey.SetValue(Settings.UninstallKeyName, Path.Combine(tFolder, "GeekNotes.exe"));
+					objKey.SetValue("Other Program", "/usr/bin/other");
+				}
+				foreach(string tName in new[] { "Help", "Notes", "Tasks" })
+				{
+					Directory.CreateDirectory(Path.Combine(tFolder, tName));
+					File.WriteAllText(Path.Combine(tFolder, tName, "kept.txt"), tName);
+				}
+				List<string> objMessages = Ui.Answering(Ui.Press("No"), delegate
+				{
+					// As installutil /u runs it.
+					typeof(Installer).GetMethod("OnBeforeUninstall", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(new InstallActions(), new object[] { new Hashtable() });
+				});
+				Assert.Equal(new[] { "Preserve Settings Files And Saved Notes?" }, objMessages);
+				using(RegistryKey objKey = Registry.CurrentUser.OpenSubKey(Ui.RunKey))
+				{
+					Assert.Equal(new[] { "Other Program" }, objKey.GetValueNames());
+				}
+				foreach(string tName in new[] { "Help", "Notes", "Tasks" })
+				{
+					Assert.False(Directory.Exists(Path.Combine(tFolder, tName)), tName);
+				}
+			});
+		}
+	}
+}
