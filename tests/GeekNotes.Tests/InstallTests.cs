@@ -1,8 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
-using System.Configuration.Install;
 using System.IO;
-using System.Reflection;
 using Microsoft.Win32;
 using Xunit;
 
@@ -29,7 +27,7 @@ namespace GeekNotes.Tests
 				List<string> objMessages = Ui.Answering(Ui.Press("No"), delegate
 				{
 					// As installutil /u runs it.
-					typeof(Installer).GetMethod("OnBeforeUninstall", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(new InstallActions(), new object[] { new Hashtable() });
+					Ui.Call(new InstallActions(), "OnBeforeUninstall", new Hashtable());
 				});
 				Assert.Equal(new[] { "Preserve Settings Files And Saved Notes?" }, objMessages);
 				using(RegistryKey objKey = Registry.CurrentUser.OpenSubKey(Ui.RunKey))

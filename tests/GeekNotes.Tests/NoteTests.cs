@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using Syncfusion.Windows.Forms.Tools;
 using Xunit;
@@ -24,7 +23,7 @@ namespace GeekNotes.Tests
 
 		private static void KeyUp(frmNote pobjNote, Keys peKeys)
 		{
-			typeof(Control).GetMethod("OnKeyUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(pobjNote.TxtNoteDetail, new object[] { new KeyEventArgs(peKeys) });
+			Ui.Call(pobjNote.TxtNoteDetail, "OnKeyUp", new KeyEventArgs(peKeys));
 		}
 
 		[Fact]

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -117,7 +116,7 @@ namespace GeekNotes.Tests
 					Timer objTimer = Ui.Field<Timer>(objMain, "TmrAutoSave");
 					Assert.True(objTimer.Enabled);
 					Assert.Equal(60000, objTimer.Interval);
-					typeof(Timer).GetMethod("OnTick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(objTimer, new object[] { EventArgs.Empty });
+					Ui.Call(objTimer, "OnTick", EventArgs.Empty);
 					Assert.True(File.Exists(Path.Combine(Ui.NotesFolder, objNote.NoteFileName + ".rtf")));
 					Assert.False(objNote.HasChanged);
 				}

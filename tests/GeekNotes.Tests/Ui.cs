@@ -81,7 +81,7 @@ namespace GeekNotes.Tests
 
 		public static void Click(object pobjOwner, string ptName)
 		{
-			object objButton = pobjOwner.GetType().GetField(ptName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(pobjOwner);
+			object objButton = Field<object>(pobjOwner, ptName);
 			if(objButton is ToolStripItem) ((ToolStripItem)objButton).PerformClick();
 			else ((Button)objButton).PerformClick();
 		}
