@@ -183,7 +183,7 @@ namespace GeekNotes
 			objSplash.Size = new Size(300, 100);
 			objSplash.StartPosition = FormStartPosition.CenterScreen;
 			objSplash.Show();
-			objSplash.Refresh();
+			Application.DoEvents();
 			return objSplash;
 		}//eom
 

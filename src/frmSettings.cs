@@ -782,6 +782,7 @@ namespace GeekNotes
 				Settings.RunOnWindowsStart = ChkWindowsStart.Checked;
 				Settings.ShowSplashScreen = ChkShowSplashScreen.Checked;
 				Settings.NotesDirectory = TxtNotesDirectory.Text;
+				Settings.ShowNoteButtonAndText = ChkNoteButtonAndText.Checked;
 				Settings.DefaultFontName = LblDefaultFont.Font.Name;
 				Settings.DefaultFontSize = LblDefaultFont.Font.Size;
 				

@@ -99,6 +99,7 @@ namespace GeekNotes.Tests
 				Assert.Equal(0.45, Settings.Opacity);
 				Assert.Equal(150, Settings.NoteSaveTimerValue);
 				Assert.True(Settings.AlwaysOnTop && Settings.ShowSplashScreen);
+				Assert.True(Settings.ShowNoteButtonAndText);
 				Assert.False(Settings.RunOnWindowsStart);
 				Assert.Equal(Path.GetTempPath(), Settings.NotesDirectory);
 				Assert.Equal(11f, Settings.DefaultFontSize);
