@@ -79,8 +79,7 @@ namespace GeekNotes
             {
                 using( RegistryKey objRegistryKey = Registry.LocalMachine.OpenSubKey( "Software\\Microsoft\\Windows\\CurrentVersion\\Run", true ) )
                 {
-                    objRegistryKey.GetValue( Name );
-                    return objRegistryKey.ValueCount != 0;
+                    return objRegistryKey.GetValue( Name ) != null;
                 }
             }
             catch

@@ -114,7 +114,7 @@ namespace GeekNotes
                         }
                         System.IO.Directory.Delete(NotesDir.FullName); 
                     }
-                    string OptFile = NotesDir.FullName + Path.DirectorySeparatorChar + "options.xml";
+                    string OptFile = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + Path.DirectorySeparatorChar + "options.xml";
                     if (System.IO.File.Exists(OptFile))
                     {
                         XPathDocument ReadDoc = new XPathDocument(OptFile);

@@ -53,9 +53,7 @@ namespace GeekNotes
             _bRunOnWindowsStart = true;
             _bAlwaysOnTop = false;
             _bAlwaysOnTop = false;
-            // Shortcut keys come back enabled here, while the field initializer starts them
-            // disabled, so a reset and a fresh start differ on this flag.
-            _bShortCutKeysEnabled = true;
+            _bShortCutKeysEnabled = false;
             _bShowNoteButtonAndText = false;
             
         }

@@ -882,6 +882,11 @@ namespace GeekNotes
 			int iSelectStart = TxtNoteDetail.SelectionStart,
 				iSelectLength = TxtNoteDetail.SelectionLength;
 			int iSelectEnd = iSelectStart + iSelectLength;
+			// The handler flips one style against the flags it read just before; only that style
+			// changes, and each character keeps its own other styles.
+			FontStyle enumFSFlipped = (BoldStyle | ItalicStyle | UnderlineStyle | StrikeoutStyle) ^
+				((_bTextIsBold ? FontStyle.Bold : FontStyle.Regular) | (_bTextIsItalic ? FontStyle.Italic : FontStyle.Regular) |
+				(_bTextIsUnderlined ? FontStyle.Underline : FontStyle.Regular) | (_bStrikeout ? FontStyle.Strikeout : FontStyle.Regular));
 
 			try
 			{
@@ -890,15 +895,15 @@ namespace GeekNotes
 				{
 					TxtNoteDetail.Select(carpos, 1);
 
-					// Reset the character so that it starts off with no formatting
+					// Clear the flipped style on the character
 					TxtNoteDetail.SelectionFont = new Font(
-						TxtNoteDetail.SelectionFont, FontStyle.Regular);
+						TxtNoteDetail.SelectionFont, TxtNoteDetail.SelectionFont.Style & ~enumFSFlipped);
 
-					// Apply the styles passed in
+					// Apply the flipped style as passed in
 					TxtNoteDetail.SelectionFont = new Font(
 						TxtNoteDetail.SelectionFont,
 						TxtNoteDetail.SelectionFont.Style ^
-							(BoldStyle | ItalicStyle | UnderlineStyle | StrikeoutStyle));
+							((BoldStyle | ItalicStyle | UnderlineStyle | StrikeoutStyle) & enumFSFlipped));
 				}
 				// The user's original selection is restored after the loop moved it one character
 				// at a time.
@@ -1057,8 +1062,6 @@ namespace GeekNotes
 				_bTextIsUnderlined = oFont.Underline;
 				_bStrikeout = oFont.Strikeout;
 			}
-			if(!_bHasChanged)
-				NoteChanged(true);
 		}
 
 		private void noteDetailsRichEditBox_KeyUp(object sender, System.Windows.Forms.KeyEventArgs e)
@@ -1137,9 +1140,9 @@ namespace GeekNotes
 					}
 
 					string lpBuffer = "<NoteInfo>\n";
-						// The title sits inside CDATA so that characters like < and & survive. A
-						// title that itself contains "]]>" would still end the section early.
-						lpBuffer += "\t<Title><![CDATA[" + (this.TxtNoteTitle.Text.Trim().Length == 0 ? lpTitle : this.TxtNoteTitle.Text) +"]]></Title>\n";
+						// The title sits inside CDATA so that characters like < and & survive. A "]]>"
+						// in the title is split across two sections, so it does not end the first early.
+						lpBuffer += "\t<Title><![CDATA[" + (this.TxtNoteTitle.Text.Trim().Length == 0 ? lpTitle : this.TxtNoteTitle.Text).Replace("]]>", "]]]]><![CDATA[>") +"]]></Title>\n";
 						// Opacity and the OLE dates are written with the current culture's number
 						// format. LoadNote parses them back with the current culture, so the files
 						// are only read back reliably under the same culture.

@@ -758,9 +758,9 @@ namespace GeekNotes
 				_XMLStr += "<LaunchOnStartup>" + ChkWindowsStart.Checked.ToString() + "</LaunchOnStartup>\n";
 				_XMLStr += "<EnableShortCutKeys>" + ChkEnableWindowsShortcutKeys.Checked.ToString() + "</EnableShortCutKeys>\n";
 				_XMLStr += "<ShowSplashScreen>" + ChkShowSplashScreen.Checked.ToString() + "</ShowSplashScreen>\n";
-				_XMLStr += "<NoteStorageDir>" + TxtNotesDirectory.Text + "</NoteStorageDir>\n";
+				_XMLStr += "<NoteStorageDir>" + System.Security.SecurityElement.Escape(TxtNotesDirectory.Text) + "</NoteStorageDir>\n";
 				_XMLStr += "<NoteDisplayButtonAndText>" + ChkNoteButtonAndText.Checked.ToString() + "</NoteDisplayButtonAndText>\n";
-				_XMLStr += "<DefaultFont>" + LblDefaultFont.Font.Name + "</DefaultFont>\n";
+				_XMLStr += "<DefaultFont>" + System.Security.SecurityElement.Escape(LblDefaultFont.Font.Name) + "</DefaultFont>\n";
 				_XMLStr += "<DefaultFontSize>" + LblDefaultFont.Font.Size.ToString() + "</DefaultFontSize>\n";
 				// Width and height come from Settings, not from any control in this dialog.
 				_XMLStr += "<DefaultNoteWidth>" + Settings.NoteWidth.ToString() + "</DefaultNoteWidth>\n";
@@ -807,7 +807,14 @@ namespace GeekNotes
 
 			// Reset writes the defaults to disk straight away, so pressing Cancel afterwards does
 			// not bring back the old preferences.
-			SaveOptions();
+			try
+			{
+				SaveOptions();
+			}
+			catch (Exception ex)
+			{
+				MessageBox.Show("Failed Saving Preferences To Disk.  Your Selected Options Will Not Be Available.  Error Detail: " + ex.Message,Application.ProductName,MessageBoxButtons.OK,MessageBoxIcon.Error);
+			}
 		}
 
 		private void Save_Click(object sender, System.EventArgs e)
@@ -953,6 +960,7 @@ namespace GeekNotes
 		{
 			frmPrefSizing SizingMenu = new frmPrefSizing();
 			SizingMenu.ShowDialog();
+			SizingMenu.Dispose();
 		
 		}
 

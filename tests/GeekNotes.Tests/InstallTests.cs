@@ -24,6 +24,11 @@ namespace GeekNotes.Tests
 					Directory.CreateDirectory(Path.Combine(tFolder, tName));
 					File.WriteAllText(Path.Combine(tFolder, tName, "kept.txt"), tName);
 				}
+				string tStorage = Path.Combine(Path.GetTempPath(), "GeekNotesStorage");
+				Directory.CreateDirectory(tStorage);
+				File.WriteAllText(Path.Combine(tStorage, "note.xml"), "note");
+				string tOptions = Path.Combine(tFolder, "options.xml");
+				File.WriteAllText(tOptions, "<Options><NoteStorageDir>" + tStorage + "</NoteStorageDir></Options>");
 				List<string> objMessages = Ui.Answering(Ui.Press("No"), delegate
 				{
 					// As installutil /u runs it.
@@ -38,6 +43,9 @@ namespace GeekNotes.Tests
 				{
 					Assert.False(Directory.Exists(Path.Combine(tFolder, tName)), tName);
 				}
+				Assert.Empty(Directory.GetFiles(tStorage));
+				Directory.Delete(tStorage);
+				File.Delete(tOptions);
 			});
 		}
 	}

@@ -89,6 +89,8 @@ namespace GeekNotes.Tests
 					Assert.Equal(new Point(40, 50), objLoaded.Location);
 					Assert.Equal(new Size(300, 180), objLoaded.Size);
 					Assert.True(objLoaded.TopMost);
+					// Moving the caret or the selection edits nothing.
+					Assert.False(objLoaded.HasChanged);
 				}
 			});
 		}
@@ -132,6 +134,12 @@ namespace GeekNotes.Tests
 					objNote.TxtNoteDetail.Select(0, 1);
 					KeyUp(objNote, Keys.Control | Keys.B);
 					Assert.Equal(FontStyle.Regular, StyleOf(objNote, 0, 1));
+					// Bold over a mixed selection keeps each character's other styles.
+					objNote.TxtNoteDetail.Select(0, 8);
+					KeyUp(objNote, Keys.Control | Keys.B);
+					Assert.Equal(FontStyle.Bold, StyleOf(objNote, 0, 2));
+					Assert.Equal(FontStyle.Bold | FontStyle.Italic, StyleOf(objNote, 3, 2));
+					Assert.Equal(FontStyle.Bold | FontStyle.Underline, StyleOf(objNote, 6, 2));
 					Assert.True(objNote.HasChanged);
 				}
 			});

@@ -86,12 +86,13 @@ namespace GeekNotes.Tests
 				Ui.Field<CheckBoxAdv>(objSettings, "ChkNoteButtonAndText").Checked = true;
 				Label objFont = Ui.Field<Label>(objSettings, "LblDefaultFont");
 				objFont.Font = new Font(objFont.Font.FontFamily, 11);
-				Ui.Field<TextBoxExt>(objSettings, "TxtNotesDirectory").Text = Path.GetTempPath();
+				string tNotes = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "Notes & <Tasks>")).FullName;
+				Ui.Field<TextBoxExt>(objSettings, "TxtNotesDirectory").Text = tNotes;
 				Ui.Click(objSettings, "BtnSave");
 
 				Assert.Equal(DialogResult.OK, objSettings.DialogResult);
 				string[] aExpected = { Color.LightGreen.ToArgb().ToString(), 0.45.ToString(), "150", "True", "False", "False", "True",
-					Path.GetTempPath(), "True", objFont.Font.Name, 11f.ToString(), "250", "120" };
+					tNotes, "True", objFont.Font.Name, 11f.ToString(), "250", "120" };
 				string[] aNames = { "DefaultBackgroundColor", "DefaultOpacity", "SaveInterval", "StayOnTop", "LaunchOnStartup", "EnableShortCutKeys",
 					"ShowSplashScreen", "NoteStorageDir", "NoteDisplayButtonAndText", "DefaultFont", "DefaultFontSize", "DefaultNoteWidth", "DefaultNoteHeight" };
 				Assert.Equal(aExpected, Array.ConvertAll(aNames, Option));
@@ -101,8 +102,9 @@ namespace GeekNotes.Tests
 				Assert.True(Settings.AlwaysOnTop && Settings.ShowSplashScreen);
 				Assert.True(Settings.ShowNoteButtonAndText);
 				Assert.False(Settings.RunOnWindowsStart);
-				Assert.Equal(Path.GetTempPath(), Settings.NotesDirectory);
+				Assert.Equal(tNotes, Settings.NotesDirectory);
 				Assert.Equal(11f, Settings.DefaultFontSize);
+				Directory.Delete(tNotes);
 			});
 		}
 
@@ -142,6 +144,17 @@ namespace GeekNotes.Tests
 				Assert.Equal(Color.Yellow.ToArgb().ToString(), Option("DefaultBackgroundColor"));
 				Assert.Equal(0.85.ToString(), Option("DefaultOpacity"));
 				Assert.Equal(Ui.Folder, Option("NoteStorageDir"));
+
+				// An options file that can't be written.
+				File.Delete(Ui.OptionsFile);
+				Directory.CreateDirectory(Ui.OptionsFile);
+				try
+				{
+					List<string> objMessages = Ui.Answering(Ui.Press("OK"), delegate { Ui.Click(objSettings, "BtnResetPref"); });
+					Assert.Single(objMessages);
+					Assert.StartsWith("Failed Saving Preferences To Disk.", objMessages[0]);
+				}
+				finally { Directory.Delete(Ui.OptionsFile); }
 			});
 		}
 
