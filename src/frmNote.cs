@@ -790,8 +790,7 @@ namespace GeekNotes
 		{
 			System.Windows.Forms.ColorDialog FontColor = new System.Windows.Forms.ColorDialog();
 
-			DialogResult OKSselected = FontColor.ShowDialog();
-			if(OKSselected != DialogResult.OK) return;
+			if(FontColor.ShowDialog() != DialogResult.OK) return;
 
 			TxtNoteDetail.SelectionColor =  FontColor.Color;
 			NoteChanged(true);
@@ -924,12 +923,11 @@ namespace GeekNotes
 
 		private void NoteBackColor_Click(object sender, EventArgs e)
 		{
-			System.Windows.Forms.ColorDialog FontColor = new System.Windows.Forms.ColorDialog();
+			System.Windows.Forms.ColorDialog NoteColor = new System.Windows.Forms.ColorDialog();
 
-			DialogResult OKSelected = FontColor.ShowDialog();
-			if(OKSelected != DialogResult.OK) return;
+			if(NoteColor.ShowDialog() != DialogResult.OK) return;
 
-			this.BackColor =  FontColor.Color;
+			this.BackColor =  NoteColor.Color;
 			NoteChanged(true);
 		}
 
@@ -1262,18 +1260,18 @@ namespace GeekNotes
 					string lpTemp = oXPI.Current.Value;
 					// The location is stored as "X,Y". A value without a comma throws here, and
 					// the outer catch reports the error and stops loading the remaining fields.
-					string[] olption = lpTemp.Split(new char[]{','});
-					this.Location = new Point(int.Parse(olption[0].Trim()),int.Parse(olption[1].Trim()));
+					string[] olpLocation = lpTemp.Split(new char[]{','});
+					this.Location = new Point(int.Parse(olpLocation[0].Trim()),int.Parse(olpLocation[1].Trim()));
 				}
 				
 				oXPI = oXPN.Select("NoteInfo/Size");
 				if(oXPI.MoveNext())
 				{
 					string lpTemp = oXPI.Current.Value;
-					string[] olpIze = lpTemp.Split(new char[]{','});
+					string[] olpSize = lpTemp.Split(new char[]{','});
 					// The size is stored as "Width,Height", the same format SaveNote writes.
-					this.Width = int.Parse(olpIze[0].Trim());
-					this.Height = int.Parse(olpIze[1].Trim());
+					this.Width = int.Parse(olpSize[0].Trim());
+					this.Height = int.Parse(olpSize[1].Trim());
 				}
 				
 				oXPI = oXPN.Select("NoteInfo/StayOnTop");
