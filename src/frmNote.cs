@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using EventArgs=System.EventArgs;
 
 namespace GeekNotes
 {
@@ -729,7 +728,7 @@ namespace GeekNotes
 			}
 			catch(System.Exception excep)
 			{
-				System.Windows.Forms.MessageBox.Show(excep.Message.ToString(),System.Windows.Forms.Application.ProductName);
+				System.Windows.Forms.MessageBox.Show(excep.Message,System.Windows.Forms.Application.ProductName);
 			}
 			NoteChanged(true);
 		}
@@ -742,7 +741,7 @@ namespace GeekNotes
 			}
 			catch(System.Exception excep)
 			{
-				System.Windows.Forms.MessageBox.Show(excep.Message.ToString(),System.Windows.Forms.Application.ProductName);
+				System.Windows.Forms.MessageBox.Show(excep.Message,System.Windows.Forms.Application.ProductName);
 			}
 			NoteChanged(true);
 		}
@@ -755,7 +754,7 @@ namespace GeekNotes
 			}
 			catch(System.Exception excep)
 			{
-				System.Windows.Forms.MessageBox.Show(excep.Message.ToString(),System.Windows.Forms.Application.ProductName);
+				System.Windows.Forms.MessageBox.Show(excep.Message,System.Windows.Forms.Application.ProductName);
 			}
 			NoteChanged(true);
 		}
@@ -781,7 +780,7 @@ namespace GeekNotes
 			}
 			catch(System.Exception excep)
 			{
-				System.Windows.Forms.MessageBox.Show(excep.Message.ToString(),System.Windows.Forms.Application.ProductName);
+				System.Windows.Forms.MessageBox.Show(excep.Message,System.Windows.Forms.Application.ProductName);
 			}
 			NoteChanged(true);
 		}
@@ -936,9 +935,9 @@ namespace GeekNotes
 			// The text box is drawn lighter than the note. Each channel below 211 is raised by 45,
 			// which keeps it at 255 or below. For example, R=200 becomes 245, while R=220 stays
 			// 220.
-			TxtNoteDetail.BackColor = Color.FromArgb((int) (this.BackColor.R < 211 ? this.BackColor.R + 45: this.BackColor.R), 
-													 (int) (this.BackColor.G < 211 ? this.BackColor.G + 45: this.BackColor.G),
-													 (int) (this.BackColor.B < 211 ? this.BackColor.B + 45: this.BackColor.B));
+			TxtNoteDetail.BackColor = Color.FromArgb((this.BackColor.R < 211 ? this.BackColor.R + 45: this.BackColor.R), 
+													 (this.BackColor.G < 211 ? this.BackColor.G + 45: this.BackColor.G),
+													 (this.BackColor.B < 211 ? this.BackColor.B + 45: this.BackColor.B));
 			NoteChanged(true);
 		}
 
@@ -982,7 +981,7 @@ namespace GeekNotes
 			}
 			catch(System.Exception excep)
 			{
-				System.Windows.Forms.MessageBox.Show(excep.Message.ToString(),Application.ProductName,System.Windows.Forms.MessageBoxButtons.OK,System.Windows.Forms.MessageBoxIcon.Error);
+				System.Windows.Forms.MessageBox.Show(excep.Message,Application.ProductName,System.Windows.Forms.MessageBoxButtons.OK,System.Windows.Forms.MessageBoxIcon.Error);
 			}
 		}
 

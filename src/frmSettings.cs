@@ -729,8 +729,7 @@ namespace GeekNotes
 				TxtNotesDirectory.Text = Settings.NotesDirectory;
 				ChkNoteButtonAndText.Checked = Settings.ShowNoteButtonAndText;
 				ChkShowSplashScreen.Checked = Settings.ShowSplashScreen;
-				System.Drawing.Font a = new System.Drawing.Font(Settings.DefaultFontName,Settings.DefaultFontSize);
-				LblDefaultFont.Font = a;
+				LblDefaultFont.Font = new System.Drawing.Font(Settings.DefaultFontName,Settings.DefaultFontSize);
 
 			}
 			catch (Exception ex)
@@ -982,7 +981,7 @@ namespace GeekNotes
 			}
 			catch (Exception ex)
 			{
-				MessageBox.Show(ex.Message.ToString(),Application.ProductName);
+				MessageBox.Show(ex.Message,Application.ProductName);
 			}
 		}
 
