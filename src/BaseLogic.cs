@@ -140,13 +140,11 @@ namespace GeekNotes
                     {
                         tSubDir = Settings.TasksDirectory + Path.DirectorySeparatorChar + "Tasks";
                     }//end else
-                    DirectoryInfo objTaskDirectory = null;
                     // Directory.CreateDirectory also creates any missing parent folders and
                     // returns the new folder's info.
                     if( Directory.Exists( tSubDir ) == false )
                     {
-                        objTaskDirectory = Directory.CreateDirectory( tSubDir );
-                        return objTaskDirectory;
+                        return Directory.CreateDirectory( tSubDir );
                     }//end if
                     else
                     {
@@ -161,11 +159,9 @@ namespace GeekNotes
                     {
                         tSubDir = Settings.NotesDirectory + Path.DirectorySeparatorChar + "Notes";
                     }//end else
-                    DirectoryInfo objNoteDirectory = null;
                     if( Directory.Exists( tSubDir ) == false )
                     {
-                        objNoteDirectory = Directory.CreateDirectory( tSubDir );
-                        return objNoteDirectory;
+                        return Directory.CreateDirectory( tSubDir );
                     }//end if
                     else
                     {
@@ -229,9 +225,9 @@ namespace GeekNotes
                     }//end else
                 }//end else
             }//end try
-            catch( Exception exAdd )
+            catch( Exception ex )
             {
-                MessageBox.Show( "Failed Launching Help Due To: " + exAdd.Message,
+                MessageBox.Show( "Failed Launching Help Due To: " + ex.Message,
                     Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error );
             }//end catch
         }//eom
