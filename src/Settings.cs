@@ -52,7 +52,6 @@ namespace GeekNotes
             _bShowSplashScreen = true;
             _bRunOnWindowsStart = true;
             _bAlwaysOnTop = false;
-            _bAlwaysOnTop = false;
             _bShortCutKeysEnabled = false;
             _bShowNoteButtonAndText = false;
             
