@@ -33,7 +33,7 @@ namespace GeekNotes
 
         private void InitializeComponent()
         {							
-			this.BeforeUninstall+=new InstallEventHandler(UnInstallActions_BeforeUninstall);this.AfterInstall+=new InstallEventHandler(UnInstallActions_AfterInstall);}
+			this.BeforeUninstall+=new InstallEventHandler(InstallActions_BeforeUninstall);this.AfterInstall+=new InstallEventHandler(InstallActions_AfterInstall);}
         
         public InstallActions()
         {
@@ -44,7 +44,7 @@ namespace GeekNotes
         /// Runs before the files are removed. Any exception stops the remaining steps, shows a
         /// message box, and does not cancel the uninstall.
         /// </summary>
-        private void UnInstallActions_BeforeUninstall(object sender, System.Configuration.Install.InstallEventArgs e)
+        private void InstallActions_BeforeUninstall(object sender, System.Configuration.Install.InstallEventArgs e)
         {
             string NoteStorageDir = string.Empty;
             string TaskStorageDir = string.Empty;
@@ -58,8 +58,7 @@ namespace GeekNotes
                 }
                 // Any answer other than Yes, including closing the dialog, leads to the delete
                 // path below.
-                System.Windows.Forms.DialogResult Res = System.Windows.Forms.DialogResult.Yes;
-                Res = System.Windows.Forms.MessageBox.Show("Preserve Settings Files And Saved Notes?", System.Windows.Forms.Application.ProductName, 
+                System.Windows.Forms.DialogResult Res = System.Windows.Forms.MessageBox.Show("Preserve Settings Files And Saved Notes?", System.Windows.Forms.Application.ProductName, 
                 System.Windows.Forms.MessageBoxButtons.YesNo,System.Windows.Forms.MessageBoxIcon.Question);
                 if (Res != System.Windows.Forms.DialogResult.Yes)
                 {
@@ -98,13 +97,11 @@ namespace GeekNotes
                         }
                         System.IO.Directory.Delete(NotesDir.FullName); 
                     }
-                    // NotesDir is reused here, so from this point on it refers to the Tasks
-                    // folder.
-                    NotesDir = new DirectoryInfo(Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + Path.DirectorySeparatorChar + "Tasks");
-                    if (Directory.Exists(NotesDir.FullName))
+                    DirectoryInfo TasksDir = new DirectoryInfo(Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + Path.DirectorySeparatorChar + "Tasks");
+                    if (Directory.Exists(TasksDir.FullName))
                     {
                         string[] Files;
-                        Files = Directory.GetFiles(NotesDir.FullName);
+                        Files = Directory.GetFiles(TasksDir.FullName);
                         foreach (string File in Files)
                         {
                             if (System.IO.File.Exists(File))
@@ -112,7 +109,7 @@ namespace GeekNotes
                                 System.IO.File.Delete(File);
                             }
                         }
-                        System.IO.Directory.Delete(NotesDir.FullName); 
+                        System.IO.Directory.Delete(TasksDir.FullName); 
                     }
                     string OptFile = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + Path.DirectorySeparatorChar + "options.xml";
                     if (System.IO.File.Exists(OptFile))
@@ -177,7 +174,7 @@ namespace GeekNotes
         /// Runs once the files are in place, and starts the installed executable from the install
         /// folder.
         /// </summary>
-        private void UnInstallActions_AfterInstall(object sender, System.Configuration.Install.InstallEventArgs e)
+        private void InstallActions_AfterInstall(object sender, System.Configuration.Install.InstallEventArgs e)
         {
             try
             {                
